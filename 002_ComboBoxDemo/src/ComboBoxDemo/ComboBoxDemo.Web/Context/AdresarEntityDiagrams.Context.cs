@@ -3,7 +3,6 @@ namespace ComboBoxDemo.Web
     using System.Linq;
     using Telerik.OpenAccess;
     using Telerik.OpenAccess.Metadata;
-    using Telerik.OpenAccess.Query;
 
     /// <summary>
     /// The context object for the container AdresarEntityDiagrams.
