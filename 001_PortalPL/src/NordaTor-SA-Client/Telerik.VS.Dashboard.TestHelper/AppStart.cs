@@ -3,8 +3,6 @@ namespace ComboBoxDemo
     using System;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Ink;
-    using System.Windows.Media.Animation;
 
     /// <summary>
     /// Startup page for the application.
