@@ -13,16 +13,10 @@ namespace RiaHost
     using System.Web;
     using System.Web.Hosting;
 
-    /// <summary>
-    /// The host: <c>riahost SITE_FOLDER http://127.0.0.1:PORT/</c>.
-    /// </summary>
+    /// <summary>The host: <c>riahost SITE_FOLDER http://127.0.0.1:PORT/</c>.</summary>
     public static class Program
     {
-        /// <summary>
-        /// Runs the site in an application domain of its own, as ASP.NET does, then answers requests until the process ends.
-        /// </summary>
-        /// <param name="args">The site's folder and the address to listen on.</param>
-        /// <returns>The exit code.</returns>
+        /// <summary>Runs the site in an application domain of its own, as ASP.NET does, then answers requests until the process ends.</summary>
         public static int Main(string[] args)
         {
             string site = Path.GetFullPath(args[0]);

@@ -8,18 +8,14 @@ namespace System.ServiceModel.DomainServices.Client
     using System.Threading;
     using System.Threading.Tasks;
 
-    /// <summary>
-    /// What a load does with entities that are loaded already.
-    /// </summary>
+    /// <summary>What a load does with entities that are loaded already.</summary>
     public enum LoadBehavior
     {
         /// <summary>The loaded entity with the same key is kept as it is.</summary>
         KeepCurrent
     }
 
-    /// <summary>
-    /// A client's view of a domain service: its entity sets, queries, invoke operations and submits.
-    /// </summary>
+    /// <summary>A client's view of a domain service: its entity sets, queries, invoke operations and submits.</summary>
     public abstract class DomainContext : INotifyPropertyChanged
     {
         private readonly DomainClient domainClient;
@@ -29,7 +25,6 @@ namespace System.ServiceModel.DomainServices.Client
         private EntityContainer entityContainer;
 
         /// <summary>Initializes a new instance of the <see cref="DomainContext"/> class.</summary>
-        /// <param name="domainClient">The client that reaches the service.</param>
         protected DomainContext(DomainClient domainClient)
         {
             this.domainClient = domainClient;
@@ -57,11 +52,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Loads a query's entities into their entity set.</summary>
-        /// <typeparam name="TEntity">The entity type.</typeparam>
-        /// <param name="query">The query.</param>
-        /// <param name="callback">Called when the load completes.</param>
-        /// <param name="userState">The caller's state.</param>
-        /// <returns>The load.</returns>
         public LoadOperation<TEntity> Load<TEntity>(EntityQuery<TEntity> query, Action<LoadOperation<TEntity>> callback, object userState)
             where TEntity : Entity
         {
@@ -70,11 +60,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Loads a query's entities into their entity set.</summary>
-        /// <param name="query">The query.</param>
-        /// <param name="loadBehavior">What becomes of entities loaded already.</param>
-        /// <param name="callback">Called when the load completes.</param>
-        /// <param name="userState">The caller's state.</param>
-        /// <returns>The load.</returns>
         public virtual LoadOperation Load(EntityQuery query, LoadBehavior loadBehavior, Action<LoadOperation> callback, object userState)
         {
             LoadOperation operation = query.CreateOperation();
@@ -89,7 +74,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Sends the added, changed and removed entities to the service; the stored entities come back.</summary>
-        /// <returns>The submit.</returns>
         public SubmitOperation SubmitChanges()
         {
             List<ChangeSetEntry> changeSet = this.EntityContainer.EntitySets.SelectMany(s => s.Changes).Select((e, i) => new ChangeSetEntry
@@ -117,14 +101,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Invokes a service operation.</summary>
-        /// <typeparam name="TValue">The type of the operation's value.</typeparam>
-        /// <param name="operationName">The operation.</param>
-        /// <param name="returnType">The type of the operation's value.</param>
-        /// <param name="parameters">The operation's parameters.</param>
-        /// <param name="hasSideEffects">Whether the operation changes anything.</param>
-        /// <param name="callback">Called when the operation completes.</param>
-        /// <param name="userState">The caller's state.</param>
-        /// <returns>The invocation.</returns>
         public InvokeOperation<TValue> InvokeOperation<TValue>(string operationName, Type returnType, IDictionary<string, object> parameters, bool hasSideEffects, Action<InvokeOperation<TValue>> callback, object userState)
         {
             InvokeOperation<TValue> operation = new InvokeOperation<TValue>();
@@ -133,13 +109,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Invokes a service operation; the invocation is an <see cref="InvokeOperation{TValue}"/> of the return type.</summary>
-        /// <param name="operationName">The operation.</param>
-        /// <param name="returnType">The type of the operation's value.</param>
-        /// <param name="parameters">The operation's parameters.</param>
-        /// <param name="hasSideEffects">Whether the operation changes anything.</param>
-        /// <param name="callback">Called when the operation completes.</param>
-        /// <param name="userState">The caller's state.</param>
-        /// <returns>The invocation.</returns>
         public InvokeOperation InvokeOperation(string operationName, Type returnType, IDictionary<string, object> parameters, bool hasSideEffects, Action<InvokeOperation> callback, object userState)
         {
             return (InvokeOperation)typeof(DomainContext).GetMethods().Single(m => m.Name == "InvokeOperation" && m.IsGenericMethod).MakeGenericMethod(returnType)
@@ -147,16 +116,9 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Creates the entity sets.</summary>
-        /// <returns>The container of the entity sets.</returns>
         protected abstract EntityContainer CreateEntityContainer();
 
         /// <summary>Creates a query of the service.</summary>
-        /// <typeparam name="TEntity">The entity type.</typeparam>
-        /// <param name="queryName">The query's name on the service.</param>
-        /// <param name="parameters">The query's parameters.</param>
-        /// <param name="hasSideEffects">Whether the query changes anything.</param>
-        /// <param name="isComposable">Whether the query can be composed further.</param>
-        /// <returns>The query.</returns>
         protected EntityQuery<TEntity> CreateQuery<TEntity>(string queryName, IDictionary<string, object> parameters, bool hasSideEffects, bool isComposable)
             where TEntity : Entity
         {
@@ -164,8 +126,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Validates the parameters of a call; this context's operations take none.</summary>
-        /// <param name="methodName">The method called.</param>
-        /// <param name="parameters">The parameters.</param>
         protected void ValidateMethod(string methodName, IDictionary<string, object> parameters)
         {
         }
@@ -233,9 +193,7 @@ namespace System.ServiceModel.DomainServices.Client
         }
     }
 
-    /// <summary>
-    /// A query of a domain service.
-    /// </summary>
+    /// <summary>A query of a domain service.</summary>
     public abstract class EntityQuery
     {
         /// <summary>Initializes a new instance of the <see cref="EntityQuery"/> class.</summary>
@@ -255,10 +213,7 @@ namespace System.ServiceModel.DomainServices.Client
         internal abstract LoadOperation CreateOperation();
     }
 
-    /// <summary>
-    /// A query of a domain service.
-    /// </summary>
-    /// <typeparam name="TEntity">The type of the entities.</typeparam>
+    /// <summary>A query of a domain service.</summary>
     public sealed class EntityQuery<TEntity> : EntityQuery
         where TEntity : Entity
     {
@@ -275,9 +230,7 @@ namespace System.ServiceModel.DomainServices.Client
         }
     }
 
-    /// <summary>
-    /// A call to a domain service under way or completed.
-    /// </summary>
+    /// <summary>A call to a domain service under way or completed.</summary>
     public abstract class OperationBase
     {
         /// <summary>Gets the error the call failed with.</summary>
@@ -309,19 +262,14 @@ namespace System.ServiceModel.DomainServices.Client
         }
     }
 
-    /// <summary>
-    /// A load.
-    /// </summary>
+    /// <summary>A load.</summary>
     public abstract class LoadOperation : OperationBase
     {
         /// <summary>Gets the loaded entities, as their entity set holds them.</summary>
         public IEnumerable<Entity> Entities { get; internal set; } = new Entity[0];
     }
 
-    /// <summary>
-    /// A load.
-    /// </summary>
-    /// <typeparam name="TEntity">The type of the entities.</typeparam>
+    /// <summary>A load.</summary>
     public sealed class LoadOperation<TEntity> : LoadOperation
         where TEntity : Entity
     {
@@ -332,26 +280,19 @@ namespace System.ServiceModel.DomainServices.Client
         }
     }
 
-    /// <summary>
-    /// A submit.
-    /// </summary>
+    /// <summary>A submit.</summary>
     public sealed class SubmitOperation : OperationBase
     {
     }
 
-    /// <summary>
-    /// An invocation of a service operation.
-    /// </summary>
+    /// <summary>An invocation of a service operation.</summary>
     public abstract class InvokeOperation : OperationBase
     {
         /// <summary>Gets the operation's value.</summary>
         public object Value { get; internal set; }
     }
 
-    /// <summary>
-    /// An invocation of a service operation.
-    /// </summary>
-    /// <typeparam name="TValue">The type of the value.</typeparam>
+    /// <summary>An invocation of a service operation.</summary>
     public sealed class InvokeOperation<TValue> : InvokeOperation
     {
         /// <summary>Gets the operation's value.</summary>
@@ -361,13 +302,10 @@ namespace System.ServiceModel.DomainServices.Client
         }
     }
 
-    /// <summary>
-    /// The error of a failed call to a domain service.
-    /// </summary>
+    /// <summary>The error of a failed call to a domain service.</summary>
     public sealed class DomainOperationException : Exception
     {
         /// <summary>Initializes a new instance of the <see cref="DomainOperationException"/> class.</summary>
-        /// <param name="message">The service's error message.</param>
         public DomainOperationException(string message)
             : base(message)
         {

@@ -8,9 +8,7 @@ namespace System.ServiceModel.DomainServices.Client
     using System.Reflection;
     using System.Runtime.Serialization;
 
-    /// <summary>
-    /// The state of an entity towards its entity set.
-    /// </summary>
+    /// <summary>The state of an entity towards its entity set.</summary>
     public enum EntityState
     {
         /// <summary>In no entity set.</summary>
@@ -29,17 +27,13 @@ namespace System.ServiceModel.DomainServices.Client
         Deleted
     }
 
-    /// <summary>
-    /// Marks a member whose original value goes back to the server.
-    /// </summary>
+    /// <summary>Marks a member whose original value goes back to the server.</summary>
     [AttributeUsage(AttributeTargets.Property)]
     public sealed class RoundtripOriginalAttribute : Attribute
     {
     }
 
-    /// <summary>
-    /// An entity of a domain context.
-    /// </summary>
+    /// <summary>An entity of a domain context.</summary>
     [DataContract]
     public abstract class Entity : INotifyPropertyChanged
     {
@@ -55,11 +49,9 @@ namespace System.ServiceModel.DomainServices.Client
         internal EntitySet EntitySet { get; set; }
 
         /// <summary>Gives the entity's key.</summary>
-        /// <returns>The key.</returns>
         public abstract object GetIdentity();
 
         /// <summary>Gives the entity's type name and key.</summary>
-        /// <returns>The text.</returns>
         public override string ToString()
         {
             return this.GetType().Name + " : " + this.GetIdentity();
@@ -78,8 +70,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Checks a value to be set against the property's validation attributes.</summary>
-        /// <param name="propertyName">The property.</param>
-        /// <param name="value">The value.</param>
         protected void ValidateProperty(string propertyName, object value)
         {
             if (!this.deserializing)
@@ -89,7 +79,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Raises <see cref="PropertyChanged"/>.</summary>
-        /// <param name="propertyName">The property.</param>
         protected void RaisePropertyChanged(string propertyName)
         {
             PropertyChangedEventHandler handler = this.PropertyChanged;
@@ -100,7 +89,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Called before a data member changes: the entity set must allow edits.</summary>
-        /// <param name="propertyName">The data member.</param>
         protected void RaiseDataMemberChanging(string propertyName)
         {
             if (!this.deserializing && this.EntitySet != null && (this.EntitySet.Operations & EntitySetOperations.Edit) == 0)
@@ -110,7 +98,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Called after a data member changes: a loaded entity becomes modified.</summary>
-        /// <param name="propertyName">The data member.</param>
         protected void RaiseDataMemberChanged(string propertyName)
         {
             if (!this.deserializing && this.EntityState == EntityState.Unmodified)
@@ -134,10 +121,7 @@ namespace System.ServiceModel.DomainServices.Client
         }
     }
 
-    /// <summary>
-    /// A reference from an entity to another entity of its domain context.
-    /// </summary>
-    /// <typeparam name="TEntity">The referenced entity's type.</typeparam>
+    /// <summary>A reference from an entity to another entity of its domain context.</summary>
     public sealed class EntityRef<TEntity>
         where TEntity : Entity
     {
@@ -148,9 +132,6 @@ namespace System.ServiceModel.DomainServices.Client
         private readonly Func<TEntity, bool> entityPredicate;
 
         /// <summary>Initializes a new instance of the <see cref="EntityRef{TEntity}"/> class.</summary>
-        /// <param name="parent">The referring entity.</param>
-        /// <param name="memberName">The reference's property, which carries the <see cref="AssociationAttribute"/>.</param>
-        /// <param name="entityPredicate">Tells whether an entity is the referenced one.</param>
         public EntityRef(Entity parent, string memberName, Func<TEntity, bool> entityPredicate)
         {
             this.parent = parent;

@@ -6,9 +6,7 @@ namespace System.ServiceModel.DomainServices.Client
     using System.Collections.Generic;
     using System.Linq;
 
-    /// <summary>
-    /// What may be done with the entities of an entity set.
-    /// </summary>
+    /// <summary>What may be done with the entities of an entity set.</summary>
     [Flags]
     public enum EntitySetOperations
     {
@@ -28,9 +26,7 @@ namespace System.ServiceModel.DomainServices.Client
         All = Add | Edit | Remove
     }
 
-    /// <summary>
-    /// The entity sets of a domain context.
-    /// </summary>
+    /// <summary>The entity sets of a domain context.</summary>
     public abstract class EntityContainer
     {
         private readonly Dictionary<Type, EntitySet> entitySets = new Dictionary<Type, EntitySet>();
@@ -42,8 +38,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Gives the entity set of an entity type.</summary>
-        /// <typeparam name="TEntity">The entity type.</typeparam>
-        /// <returns>The entity set.</returns>
         public EntitySet<TEntity> GetEntitySet<TEntity>()
             where TEntity : Entity
         {
@@ -57,8 +51,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Creates the entity set of an entity type.</summary>
-        /// <typeparam name="TEntity">The entity type.</typeparam>
-        /// <param name="setOperations">What may be done with its entities.</param>
         protected void CreateEntitySet<TEntity>(EntitySetOperations setOperations)
             where TEntity : Entity
         {
@@ -66,9 +58,7 @@ namespace System.ServiceModel.DomainServices.Client
         }
     }
 
-    /// <summary>
-    /// The loaded and added entities of one type.
-    /// </summary>
+    /// <summary>The loaded and added entities of one type.</summary>
     public abstract class EntitySet : IEnumerable
     {
         private readonly List<Entity> entities = new List<Entity>();
@@ -105,7 +95,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Adds a new entity, to be inserted on submit.</summary>
-        /// <param name="entity">The entity.</param>
         public void Add(Entity entity)
         {
             this.Allow(EntitySetOperations.Add);
@@ -115,7 +104,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Removes an entity, to be deleted on submit if it was loaded.</summary>
-        /// <param name="entity">The entity.</param>
         public void Remove(Entity entity)
         {
             this.Allow(EntitySetOperations.Remove);
@@ -132,7 +120,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Returns an enumerator over the entities.</summary>
-        /// <returns>The enumerator.</returns>
         IEnumerator IEnumerable.GetEnumerator()
         {
             return this.entities.GetEnumerator();
@@ -181,10 +168,7 @@ namespace System.ServiceModel.DomainServices.Client
         }
     }
 
-    /// <summary>
-    /// The loaded and added entities of one type.
-    /// </summary>
-    /// <typeparam name="TEntity">The entity type.</typeparam>
+    /// <summary>The loaded and added entities of one type.</summary>
     public sealed class EntitySet<TEntity> : EntitySet, IEnumerable<TEntity>
         where TEntity : Entity
     {
@@ -195,7 +179,6 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>Returns an enumerator over the entities.</summary>
-        /// <returns>The enumerator.</returns>
         public IEnumerator<TEntity> GetEnumerator()
         {
             return this.Entities().Cast<TEntity>().GetEnumerator();

@@ -11,9 +11,7 @@ namespace System.ServiceModel.DomainServices.Client
     using System.Text;
     using System.Windows;
 
-    /// <summary>
-    /// The kind of change that a change set entry carries.
-    /// </summary>
+    /// <summary>The kind of change that a change set entry carries.</summary>
     public enum EntityOperationType
     {
         /// <summary>No change.</summary>
@@ -29,9 +27,7 @@ namespace System.ServiceModel.DomainServices.Client
         Delete
     }
 
-    /// <summary>
-    /// One changed entity of a submit.
-    /// </summary>
+    /// <summary>One changed entity of a submit.</summary>
     [DataContract(Namespace = "DomainServices")]
     public sealed class ChangeSetEntry
     {
@@ -48,9 +44,7 @@ namespace System.ServiceModel.DomainServices.Client
         public EntityOperationType Operation { get; set; }
     }
 
-    /// <summary>
-    /// The error that a failed operation answers with.
-    /// </summary>
+    /// <summary>The error that a failed operation answers with.</summary>
     [DataContract(Namespace = "DomainServices")]
     public sealed class DomainServiceFault
     {
@@ -63,49 +57,31 @@ namespace System.ServiceModel.DomainServices.Client
         public string ErrorMessage { get; set; }
     }
 
-    /// <summary>
-    /// The result of a query operation; on the wire, the list of its entities.
-    /// </summary>
-    /// <typeparam name="T">The type of the entities.</typeparam>
+    /// <summary>The result of a query operation; on the wire, the list of its entities.</summary>
     public sealed class QueryResult<T>
     {
     }
 
-    /// <summary>
-    /// Reaches a domain service.
-    /// </summary>
+    /// <summary>Reaches a domain service.</summary>
     public abstract class DomainClient
     {
         /// <summary>Runs a query.</summary>
-        /// <param name="queryName">The query.</param>
-        /// <param name="entityType">The type of the entities.</param>
-        /// <returns>The entities.</returns>
         public abstract IEnumerable Query(string queryName, Type entityType);
 
         /// <summary>Submits a change set.</summary>
-        /// <param name="changeSet">The entries.</param>
-        /// <param name="entityTypes">The entity types that the entries may hold.</param>
-        /// <returns>The entries with the stored entities.</returns>
         public abstract IEnumerable<ChangeSetEntry> Submit(IEnumerable<ChangeSetEntry> changeSet, IEnumerable<Type> entityTypes);
 
         /// <summary>Invokes an operation.</summary>
-        /// <param name="operationName">The operation.</param>
-        /// <param name="returnType">The type of its value.</param>
-        /// <returns>The value.</returns>
         public abstract object Invoke(string operationName, Type returnType);
     }
 
-    /// <summary>
-    /// Reaches a domain service over HTTP; the user name in the address is sent as the signed-in user.
-    /// </summary>
-    /// <typeparam name="TContract">The service's contract.</typeparam>
+    /// <summary>Reaches a domain service over HTTP; the user name in the address is sent as the signed-in user.</summary>
     public sealed class WebDomainClient<TContract> : DomainClient
         where TContract : class
     {
         private readonly Uri serviceUri;
 
         /// <summary>Initializes a new instance of the <see cref="WebDomainClient{TContract}"/> class.</summary>
-        /// <param name="serviceUri">The service's address, absolute or relative to the application's site.</param>
         public WebDomainClient(Uri serviceUri)
         {
             this.serviceUri = serviceUri;

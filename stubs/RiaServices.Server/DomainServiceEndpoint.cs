@@ -11,67 +11,46 @@ namespace System.ServiceModel.DomainServices.Hosting
     using System.ServiceModel.DomainServices.Server;
     using System.Web;
 
-    /// <summary>
-    /// Marks a domain service that clients may reach.
-    /// </summary>
+    /// <summary>Marks a domain service that clients may reach.</summary>
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class EnableClientAccessAttribute : Attribute
     {
     }
 
-    /// <summary>
-    /// The error that a failed operation answers with.
-    /// </summary>
+    /// <summary>The error that a failed operation answers with.</summary>
     [DataContract(Namespace = "DomainServices")]
     public sealed class DomainServiceFault
     {
-        /// <summary>
-        /// Gets or sets the error's code: the HTTP status.
-        /// </summary>
+        /// <summary>Gets or sets the error's code: the HTTP status.</summary>
         [DataMember]
         public int ErrorCode { get; set; }
 
-        /// <summary>
-        /// Gets or sets the error's message.
-        /// </summary>
+        /// <summary>Gets or sets the error's message.</summary>
         [DataMember]
         public string ErrorMessage { get; set; }
     }
 
-    /// <summary>
-    /// Answers requests for the operations of one domain service: its queries, its invoke operations and SubmitChanges.
-    /// </summary>
+    /// <summary>Answers requests for the operations of one domain service: its queries, its invoke operations and SubmitChanges.</summary>
     public sealed class DomainServiceEndpoint
     {
         private readonly Type serviceType;
 
         private readonly Type[] entityTypes;
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="DomainServiceEndpoint"/> class.
-        /// </summary>
-        /// <param name="serviceType">The domain service's type.</param>
+        /// <summary>Initializes a new instance of the <see cref="DomainServiceEndpoint"/> class.</summary>
         public DomainServiceEndpoint(Type serviceType)
         {
             this.serviceType = serviceType;
             this.entityTypes = serviceType.GetMethods().Where(IsOperation).Select(m => EntityType(m.ReturnType)).Where(t => t != null).Distinct().ToArray();
         }
 
-        /// <summary>
-        /// Gets the service's address within the site: its full name with dashes, ending in .svc.
-        /// </summary>
+        /// <summary>Gets the service's address within the site: its full name with dashes, ending in .svc.</summary>
         public string Address
         {
             get { return this.serviceType.FullName.Replace('.', '-') + ".svc"; }
         }
 
-        /// <summary>
-        /// Runs the operation named for the signed-in user of <see cref="HttpContext.Current"/>.
-        /// </summary>
-        /// <param name="operationName">The query, the invoke operation or SubmitChanges.</param>
-        /// <param name="request">The request's body.</param>
-        /// <param name="response">The answer: the entities, the value or a <see cref="DomainServiceFault"/>.</param>
-        /// <returns>The HTTP status.</returns>
+        /// <summary>Runs the operation named for the signed-in user of <see cref="HttpContext.Current"/>.</summary>
         public int Answer(string operationName, Stream request, out byte[] response)
         {
             MemoryStream body = new MemoryStream();
@@ -133,17 +112,13 @@ namespace System.ServiceModel.DomainServices.Hosting
             }
         }
 
-        /// <summary>
-        /// Tells whether a public method is a domain service's own operation, not one that every object has.
-        /// </summary>
+        /// <summary>Tells whether a public method is a domain service's own operation, not one that every object has.</summary>
         private static bool IsOperation(MethodInfo method)
         {
             return method.DeclaringType.IsSubclassOf(typeof(DomainService));
         }
 
-        /// <summary>
-        /// Gives the entity type of a query's result: the element type of a sequence, or a single entity's class.
-        /// </summary>
+        /// <summary>Gives the entity type of a query's result: the element type of a sequence, or a single entity's class.</summary>
         private static Type EntityType(Type resultType)
         {
             if (resultType == typeof(string) || !resultType.IsClass && !resultType.IsInterface)

@@ -11,41 +11,30 @@ namespace System.Windows
     using System.Windows.Threading;
     using System.Xml.Linq;
 
-    /// <summary>
-    /// A service that runs as long as the application does.
-    /// </summary>
+    /// <summary>A service that runs as long as the application does.</summary>
     public interface IApplicationService
     {
         /// <summary>Starts the service, before the application's Startup.</summary>
-        /// <param name="context">The application's service context.</param>
         void StartService(ApplicationServiceContext context);
 
         /// <summary>Stops the service, after the application's Exit.</summary>
         void StopService();
     }
 
-    /// <summary>
-    /// What the application hands its services at start.
-    /// </summary>
+    /// <summary>What the application hands its services at start.</summary>
     public sealed class ApplicationServiceContext
     {
     }
 
-    /// <summary>
-    /// The arguments of <see cref="Application.Startup"/>.
-    /// </summary>
+    /// <summary>The arguments of <see cref="Application.Startup"/>.</summary>
     public sealed class StartupEventArgs : EventArgs
     {
     }
 
-    /// <summary>
-    /// The arguments of <see cref="Application.UnhandledException"/>.
-    /// </summary>
+    /// <summary>The arguments of <see cref="Application.UnhandledException"/>.</summary>
     public sealed class ApplicationUnhandledExceptionEventArgs : EventArgs
     {
         /// <summary>Initializes a new instance of the <see cref="ApplicationUnhandledExceptionEventArgs"/> class.</summary>
-        /// <param name="exceptionObject">The exception.</param>
-        /// <param name="handled">Whether it is handled.</param>
         public ApplicationUnhandledExceptionEventArgs(Exception exceptionObject, bool handled)
         {
             this.ExceptionObject = exceptionObject;
@@ -59,9 +48,7 @@ namespace System.Windows
         public bool Handled { get; set; }
     }
 
-    /// <summary>
-    /// A Silverlight application.
-    /// </summary>
+    /// <summary>A Silverlight application.</summary>
     public class Application
     {
         /// <summary>Initializes a new instance of the <see cref="Application"/> class, the current one.</summary>
@@ -94,8 +81,6 @@ namespace System.Windows
         public SilverlightHost Host { get; private set; }
 
         /// <summary>Loads a component's XAML, embedded in its assembly, into the component.</summary>
-        /// <param name="component">The component.</param>
-        /// <param name="resourceLocator">The XAML's address: /Assembly;component/File.xaml.</param>
         public static void LoadComponent(object component, Uri resourceLocator)
         {
             string[] parts = resourceLocator.OriginalString.TrimStart('/').Split(new[] { ";component/" }, StringSplitOptions.None);
@@ -129,9 +114,7 @@ namespace System.Windows
         }
     }
 
-    /// <summary>
-    /// The running application's deployment.
-    /// </summary>
+    /// <summary>The running application's deployment.</summary>
     public sealed class Deployment
     {
         /// <summary>Gets the current deployment.</summary>
@@ -141,39 +124,28 @@ namespace System.Windows
         public Dispatcher Dispatcher { get; } = new Dispatcher();
     }
 
-    /// <summary>
-    /// Shows a message to the user.
-    /// </summary>
+    /// <summary>Shows a message to the user.</summary>
     public static class MessageBox
     {
         /// <summary>Shows a message: the plug-in prints it.</summary>
-        /// <param name="messageBoxText">The message.</param>
         public static void Show(string messageBoxText)
         {
             Console.WriteLine("MessageBox: " + messageBoxText);
         }
     }
 
-    /// <summary>
-    /// The arguments of a routed event.
-    /// </summary>
+    /// <summary>The arguments of a routed event.</summary>
     public class RoutedEventArgs : EventArgs
     {
     }
 
-    /// <summary>
-    /// Handles a routed event.
-    /// </summary>
-    /// <param name="sender">The element.</param>
-    /// <param name="e">The arguments.</param>
+    /// <summary>Handles a routed event.</summary>
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
 }
 
 namespace System.Windows.Interop
 {
-    /// <summary>
-    /// The plug-in that runs the application.
-    /// </summary>
+    /// <summary>The plug-in that runs the application.</summary>
     public sealed class SilverlightHost
     {
         /// <summary>Gets the address of the application's site.</summary>
@@ -183,23 +155,17 @@ namespace System.Windows.Interop
 
 namespace System.Windows.Browser
 {
-    /// <summary>
-    /// The page that holds the plug-in.
-    /// </summary>
+    /// <summary>The page that holds the plug-in.</summary>
     public static class HtmlPage
     {
         /// <summary>Gets the page's window.</summary>
         public static HtmlWindow Window { get; } = new HtmlWindow();
     }
 
-    /// <summary>
-    /// The browser window.
-    /// </summary>
+    /// <summary>The browser window.</summary>
     public sealed class HtmlWindow
     {
         /// <summary>Hands script to the browser: the plug-in prints it.</summary>
-        /// <param name="code">The script.</param>
-        /// <returns>The script's value: none.</returns>
         public object Eval(string code)
         {
             Console.WriteLine("Eval: " + code);
@@ -213,9 +179,7 @@ namespace System.Windows.Threading
     using System.Collections.Concurrent;
     using System.Threading;
 
-    /// <summary>
-    /// Runs work on the UI thread, one item at a time.
-    /// </summary>
+    /// <summary>Runs work on the UI thread, one item at a time.</summary>
     public sealed class Dispatcher
     {
         private readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
@@ -223,7 +187,6 @@ namespace System.Windows.Threading
         private int operations;
 
         /// <summary>Queues work for the UI thread.</summary>
-        /// <param name="a">The work.</param>
         public void BeginInvoke(Action a)
         {
             this.queue.Add(a);
@@ -260,9 +223,7 @@ namespace System.Windows.Threading
             }
         }
 
-        /// <summary>
-        /// The UI thread's SynchronizationContext: posts to the dispatcher and counts the operations under way.
-        /// </summary>
+        /// <summary>The UI thread's SynchronizationContext: posts to the dispatcher and counts the operations under way.</summary>
         private sealed class DispatcherSynchronizationContext : SynchronizationContext
         {
             private readonly Dispatcher dispatcher;

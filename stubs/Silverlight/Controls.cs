@@ -10,18 +10,14 @@ namespace System.Windows
     using System.Collections.Generic;
     using System.Linq;
 
-    /// <summary>
-    /// An element of the screen.
-    /// </summary>
+    /// <summary>An element of the screen.</summary>
     public abstract class UIElement
     {
         /// <summary>Gets or sets the element's opacity.</summary>
         public double Opacity { get; set; } = 1.0;
     }
 
-    /// <summary>
-    /// An element with a name, data and child elements.
-    /// </summary>
+    /// <summary>An element with a name, data and child elements.</summary>
     public abstract class FrameworkElement : UIElement
     {
         /// <summary>Gets or sets the element's name (x:Name).</summary>
@@ -37,8 +33,6 @@ namespace System.Windows
         }
 
         /// <summary>Finds the element of a name in this element's tree.</summary>
-        /// <param name="name">The name.</param>
-        /// <returns>The element, or null.</returns>
         public object FindName(string name)
         {
             return this.Name == name ? this : this.ChildElements.Select(c => c.FindName(name)).FirstOrDefault(e => e != null);
@@ -53,16 +47,12 @@ namespace System.Windows.Controls
     using System.Linq;
     using System.Windows.Markup;
 
-    /// <summary>
-    /// A control.
-    /// </summary>
+    /// <summary>A control.</summary>
     public abstract class Control : FrameworkElement
     {
     }
 
-    /// <summary>
-    /// A control with one piece of content.
-    /// </summary>
+    /// <summary>A control with one piece of content.</summary>
     [ContentProperty("Content")]
     public class ContentControl : Control
     {
@@ -76,25 +66,19 @@ namespace System.Windows.Controls
         }
     }
 
-    /// <summary>
-    /// A control made of other elements, with its own XAML.
-    /// </summary>
+    /// <summary>A control made of other elements, with its own XAML.</summary>
     public class UserControl : ContentControl
     {
     }
 
-    /// <summary>
-    /// A control that shows a list of items.
-    /// </summary>
+    /// <summary>A control that shows a list of items.</summary>
     public class ItemsControl : Control
     {
         /// <summary>Gets or sets the items.</summary>
         public IEnumerable ItemsSource { get; set; }
     }
 
-    /// <summary>
-    /// An element that lays out child elements.
-    /// </summary>
+    /// <summary>An element that lays out child elements.</summary>
     [ContentProperty("Children")]
     public abstract class Panel : FrameworkElement
     {
@@ -111,9 +95,7 @@ namespace System.Windows.Controls
         }
     }
 
-    /// <summary>
-    /// A panel of rows.
-    /// </summary>
+    /// <summary>A panel of rows.</summary>
     public class Grid : Panel
     {
         private static readonly Dictionary<UIElement, int> Rows = new Dictionary<UIElement, int>();
@@ -122,17 +104,13 @@ namespace System.Windows.Controls
         public IList<RowDefinition> RowDefinitions { get; } = new List<RowDefinition>();
 
         /// <summary>Puts an element in a row.</summary>
-        /// <param name="element">The element.</param>
-        /// <param name="value">The row.</param>
         public static void SetRow(UIElement element, int value)
         {
             Rows[element] = value;
         }
     }
 
-    /// <summary>
-    /// A row of a grid.
-    /// </summary>
+    /// <summary>A row of a grid.</summary>
     public sealed class RowDefinition
     {
         /// <summary>Gets or sets the row's height: Auto, * or pixels.</summary>
@@ -142,9 +120,7 @@ namespace System.Windows.Controls
 
 namespace System.Windows.Controls.Primitives
 {
-    /// <summary>
-    /// A control that can be clicked.
-    /// </summary>
+    /// <summary>A control that can be clicked.</summary>
     public abstract class ButtonBase : ContentControl
     {
         /// <summary>Occurs when the button is clicked.</summary>

@@ -8,9 +8,7 @@ namespace System.Windows
     using System.Windows.Markup;
     using System.Xml.Linq;
 
-    /// <summary>
-    /// Reads XAML: elements by XML namespace, x:Name, property elements, attached properties, attribute values and events.
-    /// </summary>
+    /// <summary>Reads XAML: elements by XML namespace, x:Name, property elements, attached properties, attribute values and events.</summary>
     internal static class XamlLoader
     {
         private const string XamlNamespace = "http://schemas.microsoft.com/winfx/2006/xaml";

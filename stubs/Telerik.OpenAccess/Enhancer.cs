@@ -5,30 +5,22 @@ namespace Telerik.OpenAccess.SPI.dataobjects
 {
     using Telerik.OpenAccess.SPI;
 
-    /// <summary>
-    /// A persistent class whose code the enhancer has extended.
-    /// </summary>
+    /// <summary>A persistent class whose code the enhancer has extended.</summary>
     public interface PersistenceCapable
     {
     }
 
-    /// <summary>
-    /// Supplies the key fields of an object identity.
-    /// </summary>
+    /// <summary>Supplies the key fields of an object identity.</summary>
     public interface ObjectIdFieldSupplier
     {
     }
 
-    /// <summary>
-    /// Takes the key fields of an object identity.
-    /// </summary>
+    /// <summary>Takes the key fields of an object identity.</summary>
     public interface ObjectIdFieldConsumer
     {
     }
 
-    /// <summary>
-    /// Manages the state and the fields of a persistent object.
-    /// </summary>
+    /// <summary>Manages the state and the fields of a persistent object.</summary>
     public interface StateManager
     {
         /// <summary>Tells whether the object is stored.</summary>
@@ -107,9 +99,7 @@ namespace Telerik.OpenAccess.SPI.dataobjects
 
 namespace Telerik.OpenAccess.SPI
 {
-    /// <summary>
-    /// Manages persistent objects.
-    /// </summary>
+    /// <summary>Manages persistent objects.</summary>
     public interface IPersistenceManager
     {
     }
@@ -121,20 +111,12 @@ namespace Telerik.OpenAccess.RT
     using System.Collections.Generic;
     using System.Reflection;
 
-    /// <summary>
-    /// The registry of the enhanced persistent classes.
-    /// </summary>
+    /// <summary>The registry of the enhanced persistent classes.</summary>
     public static class PersistentClassesRegistry
     {
         private static readonly Dictionary<Type, FieldInfo[]> ManagedFields = new Dictionary<Type, FieldInfo[]>();
 
-        /// <summary>
-        /// Registers an enhanced class with its managed fields.
-        /// </summary>
-        /// <param name="type">The class.</param>
-        /// <param name="fields">The managed fields, by field number.</param>
-        /// <param name="superclass">The persistent base class, if any.</param>
-        /// <param name="instance">An instance to create others from.</param>
+        /// <summary>Registers an enhanced class with its managed fields.</summary>
         public static void RegisterType(Type type, FieldInfo[] fields, Type superclass, object instance)
         {
             lock (ManagedFields)
@@ -149,37 +131,24 @@ namespace Telerik.OpenAccess.RT.OID
 {
     using System;
 
-    /// <summary>
-    /// The identity of an object whose key is one integer.
-    /// </summary>
+    /// <summary>The identity of an object whose key is one integer.</summary>
     public class IntIdentity
     {
         private readonly int key;
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="IntIdentity"/> class.
-        /// </summary>
-        /// <param name="type">The object's class.</param>
-        /// <param name="key">The key.</param>
+        /// <summary>Initializes a new instance of the <see cref="IntIdentity"/> class.</summary>
         public IntIdentity(Type type, int key)
         {
             this.key = key;
         }
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="IntIdentity"/> class.
-        /// </summary>
-        /// <param name="type">The object's class.</param>
-        /// <param name="key">The key, as text.</param>
+        /// <summary>Initializes a new instance of the <see cref="IntIdentity"/> class.</summary>
         public IntIdentity(Type type, string key)
             : this(type, int.Parse(key))
         {
         }
 
-        /// <summary>
-        /// Gives the key.
-        /// </summary>
-        /// <returns>The key.</returns>
+        /// <summary>Gives the key.</summary>
         public int getKey()
         {
             return this.key;

@@ -7,32 +7,20 @@ namespace Telerik.OpenAccess.Metadata
     using System.Linq;
     using System.Reflection;
 
-    /// <summary>
-    /// The mapping of the persistent classes to tables and columns.
-    /// </summary>
+    /// <summary>The mapping of the persistent classes to tables and columns.</summary>
     public abstract class MetadataSource
     {
-        /// <summary>
-        /// Gives the table of a persistent class.
-        /// </summary>
+        /// <summary>Gives the table of a persistent class.</summary>
         internal abstract string GetTable(Type type);
 
-        /// <summary>
-        /// Gives the mapped properties of a persistent class with their columns.
-        /// </summary>
+        /// <summary>Gives the mapped properties of a persistent class with their columns.</summary>
         internal abstract IList<KeyValuePair<PropertyInfo, ColumnAttribute>> GetColumns(Type type);
     }
 
-    /// <summary>
-    /// The mapping that the persistent classes' <see cref="TableAttribute"/> and <see cref="ColumnAttribute"/> give.
-    /// </summary>
+    /// <summary>The mapping that the persistent classes' <see cref="TableAttribute"/> and <see cref="ColumnAttribute"/> give.</summary>
     public sealed class AttributesMetadataSource : MetadataSource
     {
-        /// <summary>
-        /// Gives the attribute mapping of the persistent classes that a context serves.
-        /// </summary>
-        /// <param name="contextType">The context's type.</param>
-        /// <returns>The mapping.</returns>
+        /// <summary>Gives the attribute mapping of the persistent classes that a context serves.</summary>
         public static MetadataSource FromContext(Type contextType)
         {
             return new AttributesMetadataSource();

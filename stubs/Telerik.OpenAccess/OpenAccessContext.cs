@@ -10,20 +10,14 @@ namespace Telerik.OpenAccess
     using System.Reflection;
     using Telerik.OpenAccess.Metadata;
 
-    /// <summary>
-    /// The database's backend.
-    /// </summary>
+    /// <summary>The database's backend.</summary>
     public class BackendConfiguration
     {
-        /// <summary>
-        /// Gets or sets the backend's name, such as mssql.
-        /// </summary>
+        /// <summary>Gets or sets the backend's name, such as mssql.</summary>
         public string Backend { get; set; }
     }
 
-    /// <summary>
-    /// A unit of work on one database: reads persistent objects and keeps the changes until they are saved.
-    /// </summary>
+    /// <summary>A unit of work on one database: reads persistent objects and keeps the changes until they are saved.</summary>
     public class OpenAccessContext
     {
         private readonly ConnectionStringSettings connection;
@@ -32,12 +26,7 @@ namespace Telerik.OpenAccess
 
         private readonly List<KeyValuePair<string, object>> changes = new List<KeyValuePair<string, object>>();
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="OpenAccessContext"/> class.
-        /// </summary>
-        /// <param name="connection">The name of the connection string in the application's configuration.</param>
-        /// <param name="backendConfiguration">The database's backend.</param>
-        /// <param name="metadataSource">The mapping of the persistent classes.</param>
+        /// <summary>Initializes a new instance of the <see cref="OpenAccessContext"/> class.</summary>
         public OpenAccessContext(string connection, BackendConfiguration backendConfiguration, MetadataSource metadataSource)
         {
             this.connection = ConfigurationManager.ConnectionStrings[connection];
@@ -49,11 +38,7 @@ namespace Telerik.OpenAccess
             this.metadataSource = metadataSource;
         }
 
-        /// <summary>
-        /// Reads every row of the class's table.
-        /// </summary>
-        /// <typeparam name="T">The persistent class.</typeparam>
-        /// <returns>The objects read.</returns>
+        /// <summary>Reads every row of the class's table.</summary>
         public IQueryable<T> GetAll<T>()
         {
             List<T> result = new List<T>();
@@ -80,39 +65,26 @@ namespace Telerik.OpenAccess
             return result.AsQueryable();
         }
 
-        /// <summary>
-        /// Inserts a new object when the changes are saved.
-        /// </summary>
-        /// <param name="entity">The object.</param>
+        /// <summary>Inserts a new object when the changes are saved.</summary>
         public void Add(object entity)
         {
             this.changes.Add(new KeyValuePair<string, object>("INSERT", entity));
         }
 
-        /// <summary>
-        /// Attaches a changed copy of a stored object, to be updated when the changes are saved.
-        /// </summary>
-        /// <typeparam name="T">The persistent class.</typeparam>
-        /// <param name="entity">The object.</param>
-        /// <returns>The attached object.</returns>
+        /// <summary>Attaches a changed copy of a stored object, to be updated when the changes are saved.</summary>
         public T AttachCopy<T>(T entity)
         {
             this.changes.Add(new KeyValuePair<string, object>("UPDATE", entity));
             return entity;
         }
 
-        /// <summary>
-        /// Deletes a stored object when the changes are saved.
-        /// </summary>
-        /// <param name="entity">The object.</param>
+        /// <summary>Deletes a stored object when the changes are saved.</summary>
         public void Delete(object entity)
         {
             this.changes.Add(new KeyValuePair<string, object>("DELETE", entity));
         }
 
-        /// <summary>
-        /// Writes the pending changes in one transaction; a key that the database generates is read back into its object.
-        /// </summary>
+        /// <summary>Writes the pending changes in one transaction; a key that the database generates is read back into its object.</summary>
         public void SaveChanges()
         {
             using (DbConnection database = this.Open())
@@ -169,18 +141,14 @@ namespace Telerik.OpenAccess
             this.changes.Clear();
         }
 
-        /// <summary>
-        /// Sets a property to a value read from the database.
-        /// </summary>
+        /// <summary>Sets a property to a value read from the database.</summary>
         private static void SetValue(PropertyInfo property, object item, object value)
         {
             Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
             property.SetValue(item, value is DBNull ? null : Convert.ChangeType(value, type));
         }
 
-        /// <summary>
-        /// Opens a connection to the configured database.
-        /// </summary>
+        /// <summary>Opens a connection to the configured database.</summary>
         private DbConnection Open()
         {
             DbConnection database = DbProviderFactories.GetFactory(this.connection.ProviderName).CreateConnection();

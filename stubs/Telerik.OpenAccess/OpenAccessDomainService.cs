@@ -4,37 +4,26 @@ namespace Telerik.OpenAccess
 {
     using System.ServiceModel.DomainServices.Server;
 
-    /// <summary>
-    /// A domain service on an OpenAccess context.
-    /// </summary>
-    /// <typeparam name="TContext">The context.</typeparam>
+    /// <summary>A domain service on an OpenAccess context.</summary>
     public abstract class OpenAccessDomainService<TContext> : DomainService
         where TContext : OpenAccessContext, new()
     {
         private TContext dataContext;
 
-        /// <summary>
-        /// Gets the service's context.
-        /// </summary>
+        /// <summary>Gets the service's context.</summary>
         protected TContext DataContext
         {
             get { return this.dataContext ?? (this.dataContext = new TContext()); }
         }
 
-        /// <summary>
-        /// Saves the context's pending changes.
-        /// </summary>
-        /// <returns>Whether they were saved.</returns>
+        /// <summary>Saves the context's pending changes.</summary>
         public bool CommitChanges()
         {
             this.DataContext.SaveChanges();
             return true;
         }
 
-        /// <summary>
-        /// Stores the submitted change set: inserts are added, updates attached, deletes deleted, then all is saved.
-        /// </summary>
-        /// <returns>Whether the change set was saved.</returns>
+        /// <summary>Stores the submitted change set: inserts are added, updates attached, deletes deleted, then all is saved.</summary>
         protected override bool PersistChangeSet()
         {
             foreach (ChangeSetEntry entry in this.ChangeSet.ChangeSetEntries)

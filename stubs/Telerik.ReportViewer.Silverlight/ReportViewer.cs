@@ -4,9 +4,7 @@ namespace Telerik.ReportViewer.Silverlight
 {
     using System.Windows.Controls;
 
-    /// <summary>
-    /// Shows a report.
-    /// </summary>
+    /// <summary>Shows a report.</summary>
     public class ReportViewer : Control
     {
     }

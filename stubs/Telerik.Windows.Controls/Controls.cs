@@ -9,23 +9,17 @@ namespace Telerik.Windows.Controls
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
 
-    /// <summary>
-    /// A button.
-    /// </summary>
+    /// <summary>A button.</summary>
     public class RadButton : ButtonBase
     {
     }
 
-    /// <summary>
-    /// A combo box.
-    /// </summary>
+    /// <summary>A combo box.</summary>
     public class RadComboBox : ItemsControl
     {
     }
 
-    /// <summary>
-    /// Shows that the application is busy.
-    /// </summary>
+    /// <summary>Shows that the application is busy.</summary>
     public class RadBusyIndicator : ContentControl
     {
         /// <summary>Gets or sets a value indicating whether the indicator shows.</summary>

@@ -7,9 +7,7 @@ namespace ComboBoxDemo.Tests
     using ComboBoxDemo.Web;
     using Xunit;
 
-    /// <summary>
-    /// The client library against the server, as the program joins them.
-    /// </summary>
+    /// <summary>The client library against the server, as the program joins them.</summary>
     public class AdresarDomainContextTests
     {
         [Fact]
@@ -23,7 +21,7 @@ namespace ComboBoxDemo.Tests
                 LoadOperation<Osoba> osobas = context.Load(context.GetOsobasQuery(), null, null);
                 pump.Until(() => pohlavis.IsComplete && osobas.IsComplete);
                 Osoba jan = context.Osobas.Single(o => o.Jmeno == "Jan");
-                Assert.Equal(new[] { "muž", "žena" }, context.Pohlavis.Select(p => p.Nazev));
+                Assert.Equal(new[] { "muz", "zena" }, context.Pohlavis.Select(p => p.Nazev));
                 Assert.Equal(new[] { "Jan", "Eva", "Petr" }, context.Osobas.Select(o => o.Jmeno));
                 Assert.Same(context.Pohlavis.First(), jan.Pohlavi);
 

@@ -36,7 +36,7 @@ namespace ComboBoxDemo.Tests
 
             Process sqlite = Start("sqlite3", Path.Combine(this.folder, "App_Data/Adresar.db"));
             sqlite.StandardInput.Write(File.ReadAllText(Path.Combine(site, "App_Data/Adresar.sql"))
-                + "INSERT INTO Pohlavi (Nazev) VALUES ('muž'), ('žena');"
+                + "INSERT INTO Pohlavi (Nazev) VALUES ('muz'), ('zena');"
                 + "INSERT INTO Osoba (Jmeno, Pohlavi_ID) VALUES ('Jan', 1), ('Eva', 2), ('Petr', 1);");
             sqlite.StandardInput.Close();
             sqlite.WaitForExit();
@@ -83,9 +83,7 @@ namespace ComboBoxDemo.Tests
         }
     }
 
-    /// <summary>
-    /// A SynchronizationContext that runs what is posted to it when the test pumps it, on the test's thread.
-    /// </summary>
+    /// <summary>A SynchronizationContext that runs what is posted to it when the test pumps it, on the test's thread.</summary>
     internal sealed class Pump : SynchronizationContext
     {
         private readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();

@@ -1,9 +1,7 @@
 // Generated from MainPage.xaml, as the Silverlight build does.
 namespace ComboBoxDemo
 {
-    /// <summary>
-    /// The page, as MainPage.xaml declares it.
-    /// </summary>
+    /// <summary>The page, as MainPage.xaml declares it.</summary>
     public partial class MainPage : System.Windows.Controls.UserControl
     {
         internal System.Windows.Controls.Grid LayoutRoot;
@@ -22,9 +20,7 @@ namespace ComboBoxDemo
 
         private bool _contentLoaded;
 
-        /// <summary>
-        /// Loads MainPage.xaml and finds its named elements.
-        /// </summary>
+        /// <summary>Loads MainPage.xaml and finds its named elements.</summary>
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public void InitializeComponent()
         {

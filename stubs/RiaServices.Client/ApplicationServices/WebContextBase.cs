@@ -4,9 +4,7 @@ namespace System.ServiceModel.DomainServices.Client.ApplicationServices
 {
     using System.Windows;
 
-    /// <summary>
-    /// The application's web context: current while the application runs it as a lifetime object.
-    /// </summary>
+    /// <summary>The application's web context: current while the application runs it as a lifetime object.</summary>
     public abstract class WebContextBase : IApplicationService
     {
         private static WebContextBase current;
@@ -26,7 +24,6 @@ namespace System.ServiceModel.DomainServices.Client.ApplicationServices
         }
 
         /// <summary>Makes this context the current one.</summary>
-        /// <param name="context">The application's service context.</param>
         void IApplicationService.StartService(ApplicationServiceContext context)
         {
             current = this;

@@ -1,16 +1,12 @@
 // Generated from App.xaml, as the Silverlight build does.
 namespace ComboBoxDemo
 {
-    /// <summary>
-    /// The application, as App.xaml declares it.
-    /// </summary>
+    /// <summary>The application, as App.xaml declares it.</summary>
     public partial class App : System.Windows.Application
     {
         private bool _contentLoaded;
 
-        /// <summary>
-        /// Loads App.xaml.
-        /// </summary>
+        /// <summary>Loads App.xaml.</summary>
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public void InitializeComponent()
         {

@@ -19,6 +19,7 @@ namespace ComboBoxDemo
             this.UnhandledException += this.Application_UnhandledException;
 
             this.InitializeComponent();
+            this.ApplicationLifetimeObjects.Add(new WebContext());
         }
 
         /// <summary>
