@@ -130,10 +130,7 @@ namespace System.ServiceModel.DomainServices.Client
         {
         }
 
-        /// <summary>
-        /// Runs a call to the service in the background; completes the operation on the calling SynchronizationContext,
-        /// and throws its error there unless the callback marked it handled.
-        /// </summary>
+        /// <summary>Calls the service in the background; completes on the calling SynchronizationContext and throws an unhandled error there.</summary>
         private void Run<TOperation>(TOperation operation, string runningProperty, Func<object> call, Action<object> complete, Action<TOperation> callback)
             where TOperation : OperationBase
         {
@@ -196,7 +193,6 @@ namespace System.ServiceModel.DomainServices.Client
     /// <summary>A query of a domain service.</summary>
     public abstract class EntityQuery
     {
-        /// <summary>Initializes a new instance of the <see cref="EntityQuery"/> class.</summary>
         internal EntityQuery(string queryName, Type entityType)
         {
             this.QueryName = queryName;
@@ -209,7 +205,6 @@ namespace System.ServiceModel.DomainServices.Client
         /// <summary>Gets the type of the entities.</summary>
         public Type EntityType { get; private set; }
 
-        /// <summary>Creates the load of this query.</summary>
         internal abstract LoadOperation CreateOperation();
     }
 
@@ -217,13 +212,11 @@ namespace System.ServiceModel.DomainServices.Client
     public sealed class EntityQuery<TEntity> : EntityQuery
         where TEntity : Entity
     {
-        /// <summary>Initializes a new instance of the <see cref="EntityQuery{TEntity}"/> class.</summary>
         internal EntityQuery(string queryName)
             : base(queryName, typeof(TEntity))
         {
         }
 
-        /// <inheritdoc/>
         internal override LoadOperation CreateOperation()
         {
             return new LoadOperation<TEntity>();
@@ -254,7 +247,6 @@ namespace System.ServiceModel.DomainServices.Client
             this.IsErrorHandled = true;
         }
 
-        /// <summary>Completes the call.</summary>
         internal void Complete(Exception error)
         {
             this.Error = error;

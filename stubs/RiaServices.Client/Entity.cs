@@ -45,7 +45,6 @@ namespace System.ServiceModel.DomainServices.Client
         /// <summary>Gets the entity's state.</summary>
         public EntityState EntityState { get; internal set; }
 
-        /// <summary>Gets the entity set that holds the entity.</summary>
         internal EntitySet EntitySet { get; set; }
 
         /// <summary>Gives the entity's key.</summary>
@@ -57,7 +56,6 @@ namespace System.ServiceModel.DomainServices.Client
             return this.GetType().Name + " : " + this.GetIdentity();
         }
 
-        /// <summary>Copies the data members of an entity that the server stored.</summary>
         internal void ApplyState(Entity stored)
         {
             this.deserializing = true;

@@ -31,7 +31,6 @@ namespace System.ServiceModel.DomainServices.Client
     {
         private readonly Dictionary<Type, EntitySet> entitySets = new Dictionary<Type, EntitySet>();
 
-        /// <summary>Gets the entity sets.</summary>
         internal IEnumerable<EntitySet> EntitySets
         {
             get { return this.entitySets.Values; }
@@ -44,7 +43,6 @@ namespace System.ServiceModel.DomainServices.Client
             return (EntitySet<TEntity>)this.GetEntitySet(typeof(TEntity));
         }
 
-        /// <summary>Gives the entity set of an entity type.</summary>
         internal EntitySet GetEntitySet(Type entityType)
         {
             return this.entitySets[entityType];
@@ -65,7 +63,6 @@ namespace System.ServiceModel.DomainServices.Client
 
         private readonly List<Entity> removed = new List<Entity>();
 
-        /// <summary>Initializes a new instance of the <see cref="EntitySet"/> class.</summary>
         internal EntitySet(EntityContainer entityContainer, Type entityType, EntitySetOperations operations)
         {
             this.EntityContainer = entityContainer;
@@ -85,10 +82,8 @@ namespace System.ServiceModel.DomainServices.Client
             get { return this.entities.Count; }
         }
 
-        /// <summary>Gets what may be done with the entities.</summary>
         internal EntitySetOperations Operations { get; private set; }
 
-        /// <summary>Gets the added, changed and removed entities.</summary>
         internal IEnumerable<Entity> Changes
         {
             get { return this.entities.Where(e => e.EntityState == EntityState.New || e.EntityState == EntityState.Modified).Concat(this.removed); }
@@ -125,7 +120,7 @@ namespace System.ServiceModel.DomainServices.Client
             return this.entities.GetEnumerator();
         }
 
-        /// <summary>Takes a loaded entity: the one with its key that the set holds already is kept.</summary>
+        /// <summary>Takes a loaded entity; one with the same key that the set holds already is kept instead.</summary>
         internal Entity Merge(Entity loaded)
         {
             Entity current = this.entities.FirstOrDefault(e => object.Equals(e.GetIdentity(), loaded.GetIdentity()));
@@ -140,7 +135,6 @@ namespace System.ServiceModel.DomainServices.Client
             return loaded;
         }
 
-        /// <summary>Marks the submitted changes as stored.</summary>
         internal void AcceptChanges()
         {
             foreach (Entity entity in this.removed)
@@ -172,7 +166,6 @@ namespace System.ServiceModel.DomainServices.Client
     public sealed class EntitySet<TEntity> : EntitySet, IEnumerable<TEntity>
         where TEntity : Entity
     {
-        /// <summary>Initializes a new instance of the <see cref="EntitySet{TEntity}"/> class.</summary>
         internal EntitySet(EntityContainer entityContainer, EntitySetOperations operations)
             : base(entityContainer, typeof(TEntity), operations)
         {

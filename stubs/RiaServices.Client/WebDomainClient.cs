@@ -111,7 +111,6 @@ namespace System.ServiceModel.DomainServices.Client
             return this.Send("POST", operationName, null, returnType, new Type[0]);
         }
 
-        /// <summary>Sends a request to an operation and reads the answer; a fault becomes a <see cref="DomainOperationException"/>.</summary>
         private object Send(string method, string operationName, object body, Type resultType, IEnumerable<Type> knownTypes)
         {
             Uri address = this.ServiceUri;

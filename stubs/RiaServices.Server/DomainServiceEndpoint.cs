@@ -112,13 +112,11 @@ namespace System.ServiceModel.DomainServices.Hosting
             }
         }
 
-        /// <summary>Tells whether a public method is a domain service's own operation, not one that every object has.</summary>
         private static bool IsOperation(MethodInfo method)
         {
             return method.DeclaringType.IsSubclassOf(typeof(DomainService));
         }
 
-        /// <summary>Gives the entity type of a query's result: the element type of a sequence, or a single entity's class.</summary>
         private static Type EntityType(Type resultType)
         {
             if (resultType == typeof(string) || !resultType.IsClass && !resultType.IsInterface)

@@ -91,21 +91,18 @@ namespace System.Windows
             }
         }
 
-        /// <summary>Starts the lifetime objects, then raises Startup.</summary>
         internal void Start()
         {
             this.ApplicationLifetimeObjects.OfType<IApplicationService>().ToList().ForEach(s => s.StartService(new ApplicationServiceContext()));
             this.Startup?.Invoke(this, new StartupEventArgs());
         }
 
-        /// <summary>Raises Exit, then stops the lifetime objects.</summary>
         internal void Stop()
         {
             this.Exit?.Invoke(this, EventArgs.Empty);
             this.ApplicationLifetimeObjects.OfType<IApplicationService>().ToList().ForEach(s => s.StopService());
         }
 
-        /// <summary>Raises UnhandledException; tells whether the application goes on.</summary>
         internal bool Report(Exception exception)
         {
             ApplicationUnhandledExceptionEventArgs args = new ApplicationUnhandledExceptionEventArgs(exception, false);
@@ -192,11 +189,7 @@ namespace System.Windows.Threading
             this.queue.Add(a);
         }
 
-        /// <summary>
-        /// Runs the queued work on this thread; an exception goes to <see cref="Application.UnhandledException"/> and ends
-        /// the run unless handled. Whenever nothing is queued and no operation is under way, calls <paramref name="idle"/>,
-        /// and ends when that answers false.
-        /// </summary>
+        /// <summary>Runs the queue on this thread; when nothing is queued or under way, asks <paramref name="idle"/> whether to go on.</summary>
         internal void Run(Func<bool> idle)
         {
             SynchronizationContext.SetSynchronizationContext(new DispatcherSynchronizationContext(this));
@@ -223,7 +216,6 @@ namespace System.Windows.Threading
             }
         }
 
-        /// <summary>The UI thread's SynchronizationContext: posts to the dispatcher and counts the operations under way.</summary>
         private sealed class DispatcherSynchronizationContext : SynchronizationContext
         {
             private readonly Dispatcher dispatcher;

@@ -26,7 +26,6 @@ namespace System.Windows
         /// <summary>Gets or sets the data that the element shows.</summary>
         public object DataContext { get; set; }
 
-        /// <summary>Gets the child elements.</summary>
         internal virtual IEnumerable<FrameworkElement> ChildElements
         {
             get { return Enumerable.Empty<FrameworkElement>(); }
@@ -59,7 +58,6 @@ namespace System.Windows.Controls
         /// <summary>Gets or sets the content.</summary>
         public object Content { get; set; }
 
-        /// <inheritdoc/>
         internal override IEnumerable<FrameworkElement> ChildElements
         {
             get { return new[] { this.Content }.OfType<FrameworkElement>(); }
@@ -88,7 +86,6 @@ namespace System.Windows.Controls
         /// <summary>Gets the child elements.</summary>
         public IList<UIElement> Children { get; } = new List<UIElement>();
 
-        /// <inheritdoc/>
         internal override IEnumerable<FrameworkElement> ChildElements
         {
             get { return this.Children.OfType<FrameworkElement>(); }
@@ -126,7 +123,6 @@ namespace System.Windows.Controls.Primitives
         /// <summary>Occurs when the button is clicked.</summary>
         public event RoutedEventHandler Click;
 
-        /// <summary>Clicks the button.</summary>
         internal void OnClick()
         {
             this.Click?.Invoke(this, new RoutedEventArgs());

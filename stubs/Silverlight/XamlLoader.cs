@@ -13,7 +13,6 @@ namespace System.Windows
     {
         private const string XamlNamespace = "http://schemas.microsoft.com/winfx/2006/xaml";
 
-        /// <summary>Applies the XAML's root element to the component.</summary>
         internal static void Load(object component, XElement root)
         {
             Apply(component, root, component);
@@ -83,10 +82,6 @@ namespace System.Windows
             return item;
         }
 
-        /// <summary>
-        /// Finds the type of an element: clr-namespace:NS;assembly=A names it directly; another XML namespace is mapped by
-        /// the XmlnsDefinition attributes of the component's assembly and the assemblies it references.
-        /// </summary>
         private static Type ResolveType(XNamespace xmlNamespace, string name, object component)
         {
             string uri = xmlNamespace.NamespaceName;

@@ -10,10 +10,8 @@ namespace Telerik.OpenAccess.Metadata
     /// <summary>The mapping of the persistent classes to tables and columns.</summary>
     public abstract class MetadataSource
     {
-        /// <summary>Gives the table of a persistent class.</summary>
         internal abstract string GetTable(Type type);
 
-        /// <summary>Gives the mapped properties of a persistent class with their columns.</summary>
         internal abstract IList<KeyValuePair<PropertyInfo, ColumnAttribute>> GetColumns(Type type);
     }
 
@@ -26,13 +24,11 @@ namespace Telerik.OpenAccess.Metadata
             return new AttributesMetadataSource();
         }
 
-        /// <inheritdoc/>
         internal override string GetTable(Type type)
         {
             return type.GetCustomAttribute<TableAttribute>().Name;
         }
 
-        /// <inheritdoc/>
         internal override IList<KeyValuePair<PropertyInfo, ColumnAttribute>> GetColumns(Type type)
         {
             return type.GetProperties()

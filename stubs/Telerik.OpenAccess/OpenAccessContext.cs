@@ -141,14 +141,12 @@ namespace Telerik.OpenAccess
             this.changes.Clear();
         }
 
-        /// <summary>Sets a property to a value read from the database.</summary>
         private static void SetValue(PropertyInfo property, object item, object value)
         {
             Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
             property.SetValue(item, value is DBNull ? null : Convert.ChangeType(value, type));
         }
 
-        /// <summary>Opens a connection to the configured database.</summary>
         private DbConnection Open()
         {
             DbConnection database = DbProviderFactories.GetFactory(this.connection.ProviderName).CreateConnection();
