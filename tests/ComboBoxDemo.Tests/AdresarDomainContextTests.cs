@@ -1,5 +1,6 @@
 namespace ComboBoxDemo.Tests
 {
+    using System;
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
     using System.Linq;
@@ -81,6 +82,7 @@ namespace ComboBoxDemo.Tests
                 context.Osobas.Single(o => o.Jmeno == "Jan").Jmeno = "Jan Novák";
                 context.Osobas.Remove(context.Osobas.Single(o => o.Jmeno == "Petr"));
                 Assert.Throws<ValidationException>(() => karel.Jmeno = string.Empty);
+                Assert.Throws<NotSupportedException>(() => context.MyUsers.Add(new MyUser()));
 
                 SubmitOperation submit = context.SubmitChanges();
                 pump.Until(() => submit.IsComplete);
