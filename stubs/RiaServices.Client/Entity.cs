@@ -125,19 +125,16 @@ namespace System.ServiceModel.DomainServices.Client
     {
         private readonly Entity parent;
 
-        private readonly string memberName;
-
         private readonly Func<TEntity, bool> entityPredicate;
 
         /// <summary>Initializes a new instance of the <see cref="EntityRef{TEntity}"/> class.</summary>
         public EntityRef(Entity parent, string memberName, Func<TEntity, bool> entityPredicate)
         {
             this.parent = parent;
-            this.memberName = memberName;
             this.entityPredicate = entityPredicate;
         }
 
-        /// <summary>Gets or sets the referenced entity: the first loaded one that the predicate accepts; setting it sets the foreign key.</summary>
+        /// <summary>Gets or sets the referenced entity: the first loaded one that the predicate accepts; the parent sets the foreign key that the predicate reads.</summary>
         public TEntity Entity
         {
             get
@@ -148,11 +145,6 @@ namespace System.ServiceModel.DomainServices.Client
 
             set
             {
-#pragma warning disable 618
-                AssociationAttribute association = this.parent.GetType().GetProperty(this.memberName).GetCustomAttribute<AssociationAttribute>();
-#pragma warning restore 618
-                object key = value == null ? null : typeof(TEntity).GetProperty(association.OtherKey).GetValue(value);
-                this.parent.GetType().GetProperty(association.ThisKey).SetValue(this.parent, key);
             }
         }
     }

@@ -28,6 +28,8 @@ namespace ComboBoxDemo.Tests
 
                 jan.Pohlavi = context.Pohlavis.Last();
                 Assert.Equal(2, jan.Pohlavi_ID);
+                jan.Pohlavi = null;
+                Assert.Null(jan.Pohlavi_ID);
 
                 osobas = context.Load(context.GetOsobasQuery(), null, null);
                 pump.Until(() => osobas.IsComplete);

@@ -123,6 +123,12 @@ namespace ComboBoxDemo.Web {
                 Pohlavi previous = this.Pohlavi;
                 if ((previous != value)) {
                     this.ValidateProperty("Pohlavi", value);
+                    if ((value != null)) {
+                        this.Pohlavi_ID = value.ID;
+                    }
+                    else {
+                        this.Pohlavi_ID = default(Nullable<int>);
+                    }
                     this._pohlavi.Entity = value;
                     this.RaisePropertyChanged("Pohlavi");
                 }
