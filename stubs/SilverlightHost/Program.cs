@@ -50,6 +50,9 @@ namespace SilverlightHost
 
                 return line[0] != "exit";
             });
+
+            // Ends the process at once: returning from Main lets Mono stop its idle I/O thread, which at times aborts.
+            Environment.Exit(0);
         }
 
         private static void Print(FrameworkElement element, string indent)
