@@ -47,7 +47,7 @@ namespace ComboBoxDemo.Tests
             using (Site site = new Site())
             {
                 Process launcher = Site.Start("mono", Path.Combine(Site.Root, "stubs/SilverlightHost/bin/sllauncher.exe") + " "
-                    + Path.Combine(Site.Root, "001_PortalPL/src/SimpleDatabindingDemo/bin/ComboBoxDemo.dll") + " http://" + user + "127.0.0.1:" + site.Port + "/");
+                    + Path.Combine(Site.Root, "ComboBoxDemo/bin/ComboBoxDemo.dll") + " http://" + user + "127.0.0.1:" + site.Port + "/");
                 launcher.StandardInput.Write(input);
                 launcher.StandardInput.Close();
                 string screen = launcher.StandardOutput.ReadToEnd();

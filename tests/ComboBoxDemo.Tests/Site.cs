@@ -25,7 +25,7 @@ namespace ComboBoxDemo.Tests
         /// <summary>Initializes a new instance of the <see cref="Site"/> class and starts the server.</summary>
         public Site()
         {
-            string site = Path.Combine(Root, "002_ComboBoxDemo/src/ComboBoxDemo/ComboBoxDemo.Web");
+            string site = Path.Combine(Root, "ComboBoxDemo.Web");
             Directory.CreateDirectory(Path.Combine(this.folder, "App_Data"));
             Directory.CreateDirectory(Path.Combine(this.folder, "bin"));
             File.Copy(Path.Combine(site, "Web.config"), Path.Combine(this.folder, "Web.config"));
