@@ -268,17 +268,17 @@ namespace ComboBoxDemo.Web {
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
         static Osoba() {
             OpenAccessEnhancedSlotCount = 4;
-            System.Reflection.FieldInfo[] flist = new System.Reflection.FieldInfo[4];
+            System.Reflection.FieldInfo[] flist = new System.Reflection.FieldInfo[OpenAccessEnhancedSlotCount];
             flist[0] = typeof(Osoba).GetField("iD", (System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic));
             flist[1] = typeof(Osoba).GetField("jmeno", (System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic));
             flist[2] = typeof(Osoba).GetField("pohlavi", (System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic));
             flist[3] = typeof(Osoba).GetField("pohlaviID", (System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic));
-            System.Type superclass = ((System.Type)(null));
+            System.Type superclass = null;
             Telerik.OpenAccess.RT.PersistentClassesRegistry.RegisterType(typeof(Osoba), flist, superclass, new Osoba());
         }
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
         public static int OpenAccessEnhancedGetManagedFieldCount() {
-            return (4 + OpenAccessEnhancedInheritedFieldCount);
+            return (OpenAccessEnhancedSlotCount + OpenAccessEnhancedInheritedFieldCount);
         }
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
         public virtual void OpenAccessEnhancedCopyKeyFieldsToObjectId(object oid) {
