@@ -11,12 +11,12 @@ namespace ComboBoxDemo.Web {
         public override LoadOperation Load(EntityQuery query, LoadBehavior loadBehavior, Action<LoadOperation> callback, object userState)
         {
 
-            this.PropertyChanged -= MyDomainContext_PropertyChanged;
-            this.PropertyChanged += MyDomainContext_PropertyChanged;
+            this.PropertyChanged -= AdresarDomainContext_PropertyChanged;
+            this.PropertyChanged += AdresarDomainContext_PropertyChanged;
             return base.Load(query, loadBehavior, callback, userState);
         }
 
-        void MyDomainContext_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        void AdresarDomainContext_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if ((e.PropertyName == "IsLoading" && this.IsLoading) || (e.PropertyName == "IsSubmitting" && this.IsSubmitting))
             {
